@@ -186,7 +186,7 @@ namespace BELNEZA.OfficeOper.DataModel
         public virtual DateTime GetDateTime()
         {
             // A numeric Value passes this check, but Convert.ToDateTime on a double throws
-            // InvalidCastException.
+            // InvalidCastException; NPOICell reads its numeric cells as dates through NPOI.
             if (this.Value.GetType().IsValueType == false)
             {
                 return DateTime.MinValue;

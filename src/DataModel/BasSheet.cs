@@ -29,9 +29,9 @@ namespace BELNEZA.OfficeOper.DataModel
             int reVal = 0;
             int rowCount = this.GetLastRowIndex();
 
-            // i < rowCount skips the row at the last index itself; for example GetLastRowIndex
-            // returning 3 scans rows 0 to 2.
-            for (int i = 0; i < rowCount; i++)
+            // GetLastRowIndex is the index of the last row, so that row is scanned too; for example
+            // GetLastRowIndex returning 3 scans rows 0 to 3.
+            for (int i = 0; i <= rowCount; i++)
             {
                 IRow row = this.GetRow(i);
                 if (row == null)

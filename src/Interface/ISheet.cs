@@ -136,5 +136,10 @@ namespace BELNEZA.OfficeOper.Interface
         /// <param name="columnIndex">列索引（从0开始）</param>
         /// <param name="value">布尔值</param>
         void SetValue(int rowIndex, int columnIndex, bool value);
+
+        /// <summary>
+        /// 刷新公式
+        /// </summary>
+        void RefreshFormula();
     }
 }

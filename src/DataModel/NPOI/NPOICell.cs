@@ -85,9 +85,20 @@ namespace BELNEZA.OfficeOper.DataModel.NPOI
         {
             get
             {
-                // Always null; use GetAttachSheet to reach the sheet through the row.
-                return null;
+                // The sheet is reached through the cell's row.
+                return this.GetAttachSheet();
             }
+        }
+
+        public override DateTime GetDateTime()
+        {
+            // NPOI turns a number into a date by the workbook's own date system.
+            if (this.m_attachCell.CellType == global::NPOI.SS.UserModel.CellType.Numeric)
+            {
+                return this.m_attachCell.DateCellValue.Value;
+            }
+
+            return base.GetDateTime();
         }
 
         public override IRow GetAttachRow()

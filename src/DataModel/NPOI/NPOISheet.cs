@@ -34,9 +34,14 @@ namespace BELNEZA.OfficeOper.DataModel.NPOI
         /// <returns>行</returns>
         public override IRow GetRow(int index)
         {
-            // A row that does not exist is still wrapped, so the returned NPOIRow holds a null row
-            // and fails on first use.
-            return new NPOIRow(m_attachSheet.GetRow(index), this);
+            // A row that does not exist gives null, as in CreateRow and CopyRow.
+            var attachRow = m_attachSheet.GetRow(index);
+            if (attachRow == null)
+            {
+                return null;
+            }
+
+            return new NPOIRow(attachRow, this);
         }
         /// <summary>
         /// 删除指定行

@@ -109,9 +109,9 @@ namespace BELNEZA.OfficeOper.Implement.NPOI
 
         public override bool SetActiveSheet(int sheetIndex)
         {
-            // Only the workbook's active flag changes; m_activeSheet is set by the overload that
-            // takes a sheet.
+            // The workbook's active flag and m_activeSheet both move to the sheet at sheetIndex.
             m_workBook.SetActiveSheet(sheetIndex);
+            this.m_activeSheet = this.GetSheet(sheetIndex);
             return true;
         }
 
