@@ -73,10 +73,10 @@ namespace Xceed.Words.NET
         /// One entry for each chart drawn in the body, in document order.
         /// </summary>
         public List<BasChartData> Charts => Body.Descendants<W.Drawing>()
-            .Where(drawing => drawing.Descendants<C.ChartReference>().Any())
-            .Select(drawing => new BasChartData(
-                (ChartPart)m_mainPart.GetPartById(drawing.Descendants<C.ChartReference>().First().Id),
-                drawing.Descendants<DW.DocProperties>().First()))
+            .Select(drawing => (drawing, chart: drawing.Descendants<C.ChartReference>().FirstOrDefault()))
+            .Where(found => found.chart != null)
+            .Select(found => new BasChartData((ChartPart)m_mainPart.GetPartById(found.chart.Id),
+                found.drawing.Descendants<DW.DocProperties>().First()))
             .ToList();
 
         /// <summary>
