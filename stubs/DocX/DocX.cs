@@ -3,7 +3,6 @@
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using DocumentFormat.OpenXml;
 using DocumentFormat.OpenXml.Packaging;
 using Xceed.Words.NET.Src.Charts;
 using C = DocumentFormat.OpenXml.Drawing.Charts;
