@@ -35,11 +35,11 @@ namespace Xceed.Words.NET
         }
 
         /// <summary>
-        /// Writes the document with every change to path, which may be the file it came from.
+        /// Writes the document with every change to path, which may be the file it came from; the clone
+        /// carries the changes held in memory.
         /// </summary>
         public void SaveAs(string path)
         {
-            m_package.Save();
             using (MemoryStream copy = new MemoryStream())
             {
                 m_package.Clone(copy).Dispose();
