@@ -69,6 +69,38 @@ namespace Xceed.Words.NET
         }
 
         /// <summary>
+        /// Removes the text from index to the paragraph's end; the runs stay, with their format.
+        /// </summary>
+        public void RemoveText(int index)
+        {
+            int offset = 0;
+            foreach (W.Text text in m_paragraph.Descendants<W.Text>())
+            {
+                int from = offset;
+                offset += text.Text.Length;
+                if (offset > index)
+                {
+                    text.Text = text.Text.Substring(0, Math.Max(index - from, 0));
+                }
+            }
+        }
+
+        /// <summary>
+        /// Adds the text at the paragraph's end, in the format of its last run.
+        /// </summary>
+        public void InsertText(string value)
+        {
+            W.Run last = m_paragraph.Elements<W.Run>().LastOrDefault();
+            W.Run run = new W.Run();
+            if (last?.RunProperties != null)
+            {
+                run.RunProperties = (W.RunProperties)last.RunProperties.CloneNode(true);
+            }
+            run.AppendChild(new W.Text(value) { Space = SpaceProcessingModeValues.Preserve });
+            m_paragraph.AppendChild(run);
+        }
+
+        /// <summary>
         /// Replaces each plain-text occurrence of search, also where it is split across runs: the value
         /// goes into the run where the occurrence starts.
         /// </summary>

@@ -112,30 +112,5 @@ namespace Xceed.Words.NET
                 };
             }
         }
-
-        /// <summary>
-        /// Replaces each plain-text occurrence of search in the cell; an empty search makes value the
-        /// cell's whole text, in the format of its first paragraph and run.
-        /// </summary>
-        public void ReplaceText(string search, string value, bool trackChanges, RegexOptions options)
-        {
-            if (search.Length > 0)
-            {
-                Paragraphs.ForEach(p => p.ReplaceText(search, value));
-                return;
-            }
-
-            W.Paragraph first = m_cell.Elements<W.Paragraph>().First();
-            m_cell.Elements<W.Paragraph>().Skip(1).ToList().ForEach(p => p.Remove());
-            W.Run run = first.Elements<W.Run>().FirstOrDefault() ?? first.AppendChild(new W.Run());
-            first.Elements().Where(e => e != run && !(e is W.ParagraphProperties)).ToList().ForEach(e => e.Remove());
-            W.RunProperties properties = run.RunProperties;
-            run.RemoveAllChildren();
-            if (properties != null)
-            {
-                run.AppendChild(properties);
-            }
-            run.AppendChild(new W.Text(value) { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve });
-        }
     }
 }

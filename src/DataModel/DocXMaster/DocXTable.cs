@@ -89,9 +89,11 @@ namespace BELNEZA.OfficeOper.DataModel.DocXMaster
             var newRow = m_attachTable.InsertRow(m_attachTable.Rows[formatRowIndex], m_attachTable.RowCount - 1, false);
             for (int i = 0; i < cellValList.Count && i < newRow.Cells.Count; i++)
             {
-                // Replacing "" overwrites each cell in order; extra values beyond the row's cell
-                // count are ignored.
-                newRow.Cells[i].ReplaceText("", cellValList[i], false, RegexOptions.None);
+                // Each cell's text is cleared and the value is written into its first paragraph, in
+                // order; extra values beyond the row's cell count are ignored.
+                var paragraphs = newRow.Cells[i].Paragraphs;
+                paragraphs.Where(p => p.Text.Length > 0).ToList().ForEach(p => p.RemoveText(0));
+                paragraphs[0].InsertText(cellValList[i]);
             }
             return true;
         }
