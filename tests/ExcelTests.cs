@@ -203,6 +203,21 @@ namespace BELNEZA.OfficeOper.Tests
         [Theory]
         [InlineData(".xls")]
         [InlineData(".xlsx")]
+        public void InsertRowThrowsOnlyWhereRowsMustShift(string extension)
+        {
+            ISheet sheet = Open(MakeWorkbook(extension)).GetActiveSheet();
+            ((NPOISheet)sheet).m_attachSheet.SetArrayFormula("B1*2", NPOI.SS.Util.CellRangeAddress.ValueOf("D1:D2"));
+            Assert.ThrowsAny<Exception>(() => sheet.InsertRow(1, 1, sheet.GetRow(0)));
+            Assert.True(sheet.GetBoolean(1, 0));
+            Assert.Equal(new DateTime(2024, 3, 15), sheet.GetDateTime(1, 1));
+
+            sheet.InsertRow(3, 1, sheet.GetRow(0));
+            Assert.Equal(600, sheet.GetRow(3).GetHeight());
+        }
+
+        [Theory]
+        [InlineData(".xls")]
+        [InlineData(".xlsx")]
         public void J6_WorkbookIsSavedAsNewFileWithFormulasMarked(string extension)
         {
             IExcelOper op = Open(MakeWorkbook(extension));

@@ -89,13 +89,17 @@ namespace BELNEZA.OfficeOper.DataModel.NPOI
             // 将此行后面的所有行向下移insertRowCount行
             try
             {
-                // Rows are moved down first so the gap exists before new rows are created; any
-                // exception from the shift is swallowed and row creation continues.
+                // Rows are moved down first so the gap exists before new rows are created; an
+                // exception from the shift is thrown on, so no row is created over a row that stayed.
+                // Past the last row nothing is shifted, and its exception is swallowed.
                 m_attachSheet.ShiftRows(insertRowIndex, m_attachSheet.LastRowNum, insertRowCount, true, false);
             }
             catch (Exception)
             {
-
+                if (insertRowIndex <= m_attachSheet.LastRowNum)
+                {
+                    throw;
+                }
             }
 
             // Each new row takes the height and per-cell style of formatRow; columns with no cell
