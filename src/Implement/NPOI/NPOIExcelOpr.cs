@@ -24,7 +24,7 @@ namespace BELNEZA.OfficeOper.Implement.NPOI
             {
                 // FileShare.ReadWrite lets the file be opened while another program still has it
                 // open.
-                System.IO.FileStream fs = System.IO.File.Open(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
+                using System.IO.FileStream fs = System.IO.File.Open(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
                 // The format comes from the extension; any other extension leaves m_workBook null,
                 // and the sheet lookup below then throws.
                 if (System.IO.Path.GetExtension(filePath).Equals(".xls", StringComparison.OrdinalIgnoreCase))
@@ -87,7 +87,7 @@ namespace BELNEZA.OfficeOper.Implement.NPOI
 
                 // FileMode.Create truncates an existing file, so the old contents are gone before
                 // Write succeeds.
-                System.IO.FileStream sw = new System.IO.FileStream(filePath, System.IO.FileMode.Create);
+                using System.IO.FileStream sw = new System.IO.FileStream(filePath, System.IO.FileMode.Create);
 
                 if (sw == null)
                 {

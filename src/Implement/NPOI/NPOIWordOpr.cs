@@ -25,7 +25,7 @@ namespace BELNEZA.OfficeOper.Implement.NPOI
 
             try
             {
-                System.IO.FileStream fs = System.IO.File.Open(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
+                using System.IO.FileStream fs = System.IO.File.Open(filePath, System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.ReadWrite);
 
                 // XWPFDocument reads only the .docx format, so a .doc file fails here and the
                 // failure is thrown as an exception.
