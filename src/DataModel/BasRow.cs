@@ -200,7 +200,7 @@ namespace BELNEZA.OfficeOper.DataModel
             return DelCell(cell);
         }
         
-        public virtual bool DelCell(ICell row)
+        public virtual bool DelCell(ICell cell)
         {
             return false;
         }

@@ -49,13 +49,13 @@ namespace BELNEZA.OfficeOper.DataModel.DocXMaster
             {
                 return sList;
             }
-            foreach (var item in m_attachTable.Rows[rowIndex].Cells)
+            foreach (var cell in m_attachTable.Rows[rowIndex].Cells)
             {
                 // The cell text is all of the cell's paragraphs joined with no separator.
                 string s = "";
-                foreach (var item1 in item.Paragraphs)
+                foreach (var paragraph in cell.Paragraphs)
                 {
-                    s += item1.Text;
+                    s += paragraph.Text;
                 }
                 sList.Add(s);
             }
@@ -110,29 +110,29 @@ namespace BELNEZA.OfficeOper.DataModel.DocXMaster
 
         public override bool SetCellFillColor(int rowIndex, int cellIndex, System.Drawing.Color fillColor)
         {
-            int srtRowIndex = rowIndex;
+            int startRowIndex = rowIndex;
             int endRowIndex = rowIndex;
-            int srtColumnIndex = cellIndex;
+            int startColumnIndex = cellIndex;
             int endColumnIndex = cellIndex;
             // An out-of-range row index colours every row; a negative cellIndex colours every cell
             // in each chosen row.
             if (m_attachTable.Rows.Count <= rowIndex || rowIndex < 0)
             {
-                srtRowIndex = 0;
+                startRowIndex = 0;
                 endRowIndex = m_attachTable.Rows.Count - 1;
             }
             if (cellIndex < 0)
             {
-                srtColumnIndex = 0;
+                startColumnIndex = 0;
                 endColumnIndex = int.MaxValue;
             }
-            for (int i = srtRowIndex; i <= endRowIndex; i++)
+            for (int i = startRowIndex; i <= endRowIndex; i++)
             {
                 var row = m_attachTable.Rows[i];
                 int count = row.Cells.Count;
                 // The loop stops at each row's own cell count, so rows with fewer cells are
                 // handled.
-                for (int j = srtColumnIndex; j < count && j <= endColumnIndex; j++)
+                for (int j = startColumnIndex; j < count && j <= endColumnIndex; j++)
                 {
                     row.Cells[j].FillColor = fillColor;
                 }

@@ -145,9 +145,9 @@ namespace BELNEZA.OfficeOper.Implement.DocXMaster
                 return reVal;
             }
 
-            foreach (BasChartData chatData in m_doc.Charts)
+            foreach (BasChartData chartData in m_doc.Charts)
             {
-                reVal.Add(new DataModel.DocXMaster.DocXChartData(chatData, m_doc, this));
+                reVal.Add(new DataModel.DocXMaster.DocXChartData(chartData, m_doc, this));
             }
 
             return reVal;
