@@ -28,8 +28,6 @@ namespace BELNEZA.OfficeOper
         /// <returns></returns>
         public IOfficeOper OpenFile(string filePath, OperType implementType = OperType.NPOI)
         {
-            IOfficeOper oper = null;
-
             // The extension decides the document kind; any extension other than .xls, .xlsx, .doc
             // or .docx leaves it Unknown.
             OfficeOperType operType = OfficeOperType.Unknown;
@@ -52,13 +50,12 @@ namespace BELNEZA.OfficeOper
            
             // An Unknown kind, or an Excel kind asked for with an implementation other than NPOI,
             // yields no operator, so null comes back.
-            oper = CreateOper(operType, implementType);
+            IOfficeOper oper = CreateOper(operType, implementType);
             if (oper == null) return null;
 
             // A false result from Open is reported as null, the same as an unsupported file, so
             // callers cannot tell the two cases apart.
-            bool ret = oper.Open(filePath);
-            if (!ret) return null;
+            if (!oper.Open(filePath)) return null;
 
             return oper;
         }

@@ -163,8 +163,7 @@ namespace BELNEZA.OfficeOper.DataModel.NPOI
                         continue;
                     }
 
-                    var tempCell = new NPOICell(npoiCell, tempRow);
-                    cellList.Add(tempCell);
+                    cellList.Add(new NPOICell(npoiCell, tempRow));
                 }
             }
 

@@ -138,14 +138,13 @@ namespace BELNEZA.OfficeOper.Implement.NPOI
         {
             // Each call builds a new wrapper, so two calls for the same index return different
             // objects.
-            global::NPOI.SS.UserModel.ISheet att = this.m_workBook.GetSheetAt(index);
-            if (att == null)
+            global::NPOI.SS.UserModel.ISheet attachSheet = this.m_workBook.GetSheetAt(index);
+            if (attachSheet == null)
             {
                 return null;
             }
 
-            ISheet sheet = new DataModel.NPOI.NPOISheet(att);
-            return sheet;
+            return new DataModel.NPOI.NPOISheet(attachSheet);
         }
 
         public override List<string> GetAllSheetName()
